@@ -1053,6 +1053,7 @@ namespace Solitare
                         // the handler and at most one card moves per double click.
                         if (succes == 1)
                         {
+                            carte[i].isbeingmoved = false;
                             for (int v = 0; v <= 51; v++)
                             {
                                 startposx[v] = startposxt[v];
