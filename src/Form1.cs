@@ -103,8 +103,12 @@ namespace Solitare
 
         void newgame()
         {
-            // Stops any looping victory music from the game before.
+            // Stops any looping victory music and animation from the game before, and frees the
+            // window's size.
             victory.Stop();
+            winingdraw.Enabled = false;
+            MaximumSize = new Size(0, 0);
+            MinimumSize = new Size(300, 370);
             if(op.playsounds==true)
             {
                 shufflesound.Play();
@@ -200,10 +204,11 @@ namespace Solitare
         {
             if (ison)
             {
+                gr.Dispose();
                 gr = CreateGraphics();
                 int linterval = 50 - this.Height / 20;
                 if (linterval <= 0)
-                    linterval = -linterval + 10;
+                    linterval = 10;
                 winingdraw.Interval =linterval;
                 int sizex = this.Width;
                 y = this.Height;
@@ -920,19 +925,21 @@ namespace Solitare
         void savescor()
         {
             // Reading refills the 100-slot arrays from the settings. The new entry goes at
-            // index+1, and a full table would overflow them.
+            // index+1, or on a full table in place of the slowest time in the last slot.
             readtext();
             SaveScore savescore = new SaveScore(timp);
             savescore.ShowDialog();
             if (savescore.DialogResult == DialogResult.OK)
             {
-                index++;
+                if (index < 99)
+                    index++;
                 scorn[index] = timp;
                 scors[index] = savescore.rezult();
                 Array.Sort(scorn, scors, 0, index + 1);
                 showscore();
             writetxt();
             }
+            savescore.Dispose();
             newgame();
         }
 

@@ -45,6 +45,13 @@ namespace Solitare.Tests
                 Call(f, "Form1_KeyDown", f, new KeyEventArgs(Keys.F2));
                 Assert.Equal(24, Get<int>(f, "pack"));
                 Assert.Equal(0, Get<int>(f, "openpack"));
+
+                // A new deal during the victory animation ends it and frees the window's size.
+                OneCardShort(f);
+                Drag(f, On(Cards(f)[Last(f, 0)]), Foundation(f, 3));
+                Call(f, "Form1_KeyDown", f, new KeyEventArgs(Keys.F2));
+                Assert.False(Get<Timer>(f, "winingdraw").Enabled);
+                Assert.Equal(Size.Empty, f.MaximumSize);
             }
         }
 
@@ -221,6 +228,18 @@ namespace Solitare.Tests
                         d => d.Close(), d => d.CancelButton.PerformClick());
                     Assert.Equal(new[] { "MessageBoxForm", "SaveScore" }, seen);
                     Assert.Equal("10 Ana\n42 Ion\n90 Bob", Properties.Settings.Default.Scor);
+
+                    // A full table of 100 gives up its slowest time for the new one.
+                    Properties.Settings.Default.Scor = string.Join("\n", Enumerable.Range(1, 100).Select(t => t + " P" + t));
+                    OneCardShort(f);
+                    Drag(f, On(Cards(f)[Last(f, 0)]), Foundation(f, 3));
+                    Set(f, "timp", 42);
+                    Answer(() => Call(f, "Form1_KeyDown", f, new KeyEventArgs(Keys.Space)),
+                        d => d.Close(), d => { Get<TextBox>(d, "textBox1").Text = "Ion"; Accept(d); });
+                    string[] kept = Properties.Settings.Default.Scor.Split('\n');
+                    Assert.Equal(100, kept.Length);
+                    Assert.Contains("42 Ion", kept);
+                    Assert.DoesNotContain("100 P100", kept);
                 }
             });
         }
