@@ -24,8 +24,8 @@ namespace Solitare
         int[] startnrt = new int[53];
         bool[] startisshownt = new bool[53];
         bool[] startisshown = new bool[53];
-        int[] mem = new int[53];
-        int[] mem1 = new int[53];
+        int[] grabx = new int[53];
+        int[] graby = new int[53];
         card[] topcol = new card[4];
         int[] topv = new int[4];
         bool ison;
@@ -34,12 +34,12 @@ namespace Solitare
         Carte[] carte = new Carte[53];
         bool[] istaken = new bool[52];
         bool moving;
-        bool isdoubleqm;
+        bool isdoubleclick;
         int antilag;
         int numberofshufles;
         bool isfirstgamemove;
         int index, pack, openpack, timp;
-        Image s, back;
+        Image faces, back;
         Rectangle deck;
         List<int>[] mainfield;
         List<int> movingl;
@@ -52,7 +52,7 @@ namespace Solitare
         Graphics gr;
         Brush brush;
         Pen pen;
-        int a, b, c, xer, inta, sens, deundesare;
+        int a, b, c, t, stepx, sens, deundesare;
         public Form1()
         {
             try
@@ -61,11 +61,11 @@ namespace Solitare
                 movingl = new List<int>();
                 brush = Brushes.Goldenrod;
                 pen = new Pen(brush);
-                s = Resources.SampImag;
+                faces = Resources.SampImag;
                 back = Resources.back;
                 timp = 1;
                 isfirstgamemove = true;
-                isdoubleqm = false;
+                isdoubleclick = false;
                 Stream stream =  Resources.shuffling_cards_4;
                 shufflesound = new SoundPlayer(stream);
                 stream = Resources.cardPlace4;
@@ -116,7 +116,7 @@ namespace Solitare
                 Thread.Sleep(1050);
             }
             Random r = new Random();
-            isdoubleqm = false;
+            isdoubleclick = false;
             for (int i = 0; i <= 51; i++)
             {
                 carte[i] = new Carte();
@@ -167,27 +167,27 @@ namespace Solitare
                 }
                 else
                 {
-                    // puti 0 goes to column 0, 1..2 to column 1, 3..5 to column 2, and so on up to
+                    // slot 0 goes to column 0, 1..2 to column 1, 3..5 to column 2, and so on up to
                     // 21..27 for column 6. Column n then holds n+1 cards.
-                    int puti = crt - 24;
-                    int pmf = 0;
-                    if (puti == 0) pmf = 0;
-                    if (puti > 0 && puti <= 2) pmf = 1;
-                    if (puti > 2 && puti <= 5) pmf = 2;
-                    if (puti > 5 && puti <= 9) pmf = 3;
-                    if (puti > 9 && puti <= 14) pmf = 4;
-                    if (puti > 14 && puti <= 20) pmf = 5;
-                    if (puti > 20 && puti <= 27) pmf = 6;
+                    int slot = crt - 24;
+                    int column = 0;
+                    if (slot == 0) column = 0;
+                    if (slot > 0 && slot <= 2) column = 1;
+                    if (slot > 2 && slot <= 5) column = 2;
+                    if (slot > 5 && slot <= 9) column = 3;
+                    if (slot > 9 && slot <= 14) column = 4;
+                    if (slot > 14 && slot <= 20) column = 5;
+                    if (slot > 20 && slot <= 27) column = 6;
                     carte[i].type = 4;
-                    carte[i].location = pmf;
-                    carte[i].number = mainfield[pmf].Count + 1;
+                    carte[i].location = column;
+                    carte[i].number = mainfield[column].Count + 1;
                     // Only the card that fills its column (number == column + 1) is face up.
                     // Because cards arrive in order of card index, not slot order, the face-up
                     // card is simply the last one added.
-                    if (carte[i].number == 1 + pmf) carte[i].isshown = true;
+                    if (carte[i].number == 1 + column) carte[i].isshown = true;
                     else carte[i].isshown = false;
-                    mainfield[pmf].Add(i);
-                    carte[i].rect = new Rectangle((pmf * 3 + 1) * Width / 23, (6 + 2 * (carte[i].number - 1)) * 2 * Height / 23 / 6 + 16 + 7 * Height / 4 / 23 * 5 / 2, Width / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
+                    mainfield[column].Add(i);
+                    carte[i].rect = new Rectangle((column * 3 + 1) * Width / 23, (6 + 2 * (carte[i].number - 1)) * 2 * Height / 23 / 6 + 16 + 7 * Height / 4 / 23 * 5 / 2, Width / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
                 }
             }
             numberofshufles = 1;
@@ -287,12 +287,12 @@ namespace Solitare
                                     // the visible part of the sprite is the card's top and not a
                                     // squashed full card.
                                     if (!carte[mainfield[carte[k].location].ElementAt(carte[k].number)].isbeingmoved)
-                                        e.Graphics.DrawImage(s, new Rectangle(carte[k].rect.X, carte[k].rect.Y, carte[k].rect.Width, 4 * Height / 23 / 6 + 1), k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 98 * (4 * Height / 23 / 6 + 1) / carte[k].rect.Height - 1, GraphicsUnit.Pixel);
+                                        e.Graphics.DrawImage(faces, new Rectangle(carte[k].rect.X, carte[k].rect.Y, carte[k].rect.Width, 4 * Height / 23 / 6 + 1), k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 98 * (4 * Height / 23 / 6 + 1) / carte[k].rect.Height - 1, GraphicsUnit.Pixel);
                                     else
-                                        e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                                        e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                                 }
                                 else
-                                    e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                                    e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                             }
                             else
                             {
@@ -321,7 +321,7 @@ namespace Solitare
                     if (!carte[k].isbeingmoved)
                     {
                         if (carte[k].type == 2 && carte[k].isshown == true && carte[k].location == openpack - 2 - 3)
-                            e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                     }
                 }
                 for (int k = 51; k >= 0; k--)
@@ -329,7 +329,7 @@ namespace Solitare
                     if (!carte[k].isbeingmoved)
                     {
                         if (carte[k].type == 2 && carte[k].isshown == true && carte[k].location == openpack - 2 - 2)
-                            e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                     }
                 }
                 for (int k = 51; k >= 0; k--)
@@ -337,7 +337,7 @@ namespace Solitare
                     if (!carte[k].isbeingmoved)
                     {
                         if (carte[k].type == 2 && carte[k].isshown == true && carte[k].location == openpack - 2 - 1)
-                            e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                     }
                 }
                 for (int k = 51; k >= 0; k--)
@@ -345,7 +345,7 @@ namespace Solitare
                     if (!carte[k].isbeingmoved)
                     {
                         if (carte[k].type == 2 && carte[k].isshown == true && carte[k].location == openpack - 2)
-                            e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                     }
                 }
             }
@@ -354,7 +354,7 @@ namespace Solitare
                 if (!carte[k].isbeingmoved)
                 {
                     if (carte[k].type == 2 && carte[k].isshown == true && carte[k].location == openpack - 2 + 1)
-                        e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                        e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                 }
             }
             for (int k = 51; k >= 0; k--)
@@ -362,7 +362,7 @@ namespace Solitare
                 if (!carte[k].isbeingmoved)
                 {
                     if (carte[k].type == 2 && carte[k].isshown == true && carte[k].location == openpack)
-                        e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                        e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                 }
             }
             for (int i = 1; i <= 13; i++)
@@ -376,7 +376,7 @@ namespace Solitare
                         // The one beneath shows through while the top card is dragged away.
                         if (carte[k].value == topv[carte[k].location] || carte[k].value + 1 == topv[carte[k].location])
                         {
-                            e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                         }
                     }
                 }
@@ -394,15 +394,15 @@ namespace Solitare
                             if (mainfield[carte[k].location].Count != 1 && carte[k].number < mainfield[carte[k].location].Count)
                             {
                                 if (!carte[mainfield[carte[k].location].ElementAt(carte[k].number)].isbeingmoved)
-                                    e.Graphics.DrawImage(s, new Rectangle(carte[k].rect.X, carte[k].rect.Y, carte[k].rect.Width, 4 * Height / 23 / 6 + 1), k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 98 * (4 * Height / 23 / 6 + 1) / carte[k].rect.Height - 1, GraphicsUnit.Pixel);
+                                    e.Graphics.DrawImage(faces, new Rectangle(carte[k].rect.X, carte[k].rect.Y, carte[k].rect.Width, 4 * Height / 23 / 6 + 1), k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 98 * (4 * Height / 23 / 6 + 1) / carte[k].rect.Height - 1, GraphicsUnit.Pixel);
                                 else
-                                    e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                                    e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                             }
                             else
-                                e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                                e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                         }
                         else
-                            e.Graphics.DrawImage(s, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
+                            e.Graphics.DrawImage(faces, carte[k].rect, k % 13 * 73 + 2, 98 * (k / 13) + 2, 71, 96, GraphicsUnit.Pixel);
                     }
                 }
             }
@@ -410,17 +410,17 @@ namespace Solitare
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // isdoubleqm is set by the double-click handler. It blocks the press-and-release pair
+            // isdoubleclick is set by the double-click handler. It blocks the press-and-release pair
             // that Windows delivers with a double click, so one gesture cannot both auto-move a
             // card and start a drag.
-            if (isdoubleqm == false)
+            if (isdoubleclick == false)
             {
                 for (int i = 0; i <= 51; i++)
                 {
                     if (carte[i].type == 1)
                         carte[i].rect = new Rectangle(x / 23, y / 23 + 16, x / 23 * 5 / 2, 7 * y / 4 / 23 * 5 / 2 * 7 / 8);
                 }
-                isdoubleqm = false;
+                isdoubleclick = false;
                 if (e.Button == MouseButtons.Left && moving == false)
                 {
                     int probam = 0;
@@ -446,8 +446,8 @@ namespace Solitare
                         intoarcepacket.Play();
                         if ((numberofshufles < op.gamenumberofdecks & op.typeofgame == 1) || op.typeofgame == 0)
                         {
-                            int openpackky=0;
-                            openpackky = openpack;
+                            int oldopenpack=0;
+                            oldopenpack = openpack;
                             // Each match moves the current top waste card onto the stock and
                             // lowers openpack. Restarting at i = -1 then finds the new top card,
                             // so the waste is turned over in order.
@@ -460,7 +460,7 @@ namespace Solitare
                                     carte[i].rect = new Rectangle(x / 23, y / 23 + 16, x / 23 * 5 / 2, 7 * y / 4 / 23 * 5 / 2 * 7 / 8);
                                     carte[i].location = pack + 1;
                                     if (op.numberofcards == 1)
-                                        carte[i].cucataplecat = openpackky - carte[i].location;
+                                        carte[i].cucataplecat = oldopenpack - carte[i].location;
                                     pack++;
                                     openpack--;
                                     i = -1;
@@ -601,8 +601,8 @@ namespace Solitare
                     // under the cursor.
                     for (int i = 0; i <= 51; i++)
                     {
-                        mem[i] = e.X - carte[i].rect.X;
-                        mem1[i] = e.Y - carte[i].rect.Y;
+                        grabx[i] = e.X - carte[i].rect.X;
+                        graby[i] = e.Y - carte[i].rect.Y;
                     }
                     if(winingdraw.Enabled==false)
                         Invalidate();
@@ -625,7 +625,7 @@ namespace Solitare
                     for (int j = 0; j < movingl.Count; j++)
                     {
                         i = movingl[j];
-                        carte[i].rect = new Rectangle(e.X - mem[i], e.Y - mem1[i], x / 23 * 5 / 2, 7 * y / 4 / 23 * 5 / 2 * 7 / 8);
+                        carte[i].rect = new Rectangle(e.X - grabx[i], e.Y - graby[i], x / 23 * 5 / 2, 7 * y / 4 / 23 * 5 / 2 * 7 / 8);
                     }
                     if(winingdraw.Enabled==false)
                         Invalidate();
@@ -636,15 +636,15 @@ namespace Solitare
         protected override void OnMouseUp(MouseEventArgs e)
         {
             int i;
-            bool a = true;
+            bool candrop = true;
             moving = false;
-            if (isdoubleqm == false)
+            if (isdoubleclick == false)
             {
                 x = Width;
                 y = Height;
                 // Dragged cards are resolved from king down to ace. In a dragged stack the bottom,
                 // highest card is checked first. If it fails, every card snaps back and the rest
-                // are skipped (a = false and the early return).
+                // are skipped (candrop = false and the early return).
                 for (int j = 13; j > 0; j--)
                 {
                     for (int g = 3; g >= 0; g--)
@@ -653,7 +653,7 @@ namespace Solitare
                         if (carte[i].isbeingmoved)
                         {
                             int poate = 0;
-                            if (a == true)
+                            if (candrop == true)
                             {
                                 // The loop variable x hides the field this.x inside this block.
                                 // The foundation X positions use this.x, the width saved at the
@@ -783,7 +783,7 @@ namespace Solitare
                                     carte[v].rect = new Rectangle(startposxt[v], startposyt[v], Width / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
                                     carte[v].isbeingmoved = false;
                                 }
-                                a = false;
+                                candrop = false;
                                 if(winingdraw.Enabled==false)
                                     Invalidate();
                                 movingl.Clear();
@@ -817,7 +817,7 @@ namespace Solitare
                     Invalidate();
             }
             else
-                isdoubleqm = false;
+                isdoubleclick = false;
             if(winingdraw.Enabled==false)
             Invalidate();
 
@@ -953,7 +953,7 @@ namespace Solitare
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    isdoubleqm = true;
+                    isdoubleclick = true;
                     int succes = 0;
                     cangotop = true;
                     for (int i = 0; i <= 51; i++)
@@ -1238,7 +1238,7 @@ namespace Solitare
                 a = -1;
                 b = 1;
                 c = 10;
-                inta = r.Next() % 6 + 4;
+                stepx = r.Next() % 6 + 4;
                 // A new flight starts at the X of foundation deundesare % 4. The foundations take
                 // turns 0,1,2,3, and each takes its current top card.
                 dancingoverhere = (10 + 3 * (deundesare % 4)) * this.Width / 23;
@@ -1268,7 +1268,7 @@ namespace Solitare
                 // with the card at its landing height. With a=-1, b=1, c=10 and ground=26:
                 // sqrt(1+4*(10-26)) takes the absolute value of -63, so the root is about
                 // (-1-7.9)/-2, which is 4.
-                xer = (int)((-b - Math.Sqrt(Math.Abs(b * b - 4 * a * (c - this.Height / 23 + 16)))) / (2 * a));
+                t = (int)((-b - Math.Sqrt(Math.Abs(b * b - 4 * a * (c - this.Height / 23 + 16)))) / (2 * a));
                 sens = -1;
             }
             else
@@ -1276,26 +1276,26 @@ namespace Solitare
                 carte[nowdancing].rect.X = (int)dancingoverhere;
                 // The parabola gives the height above the foundation row, and the screen Y grows
                 // downward, so it is subtracted from that row's top.
-                carte[nowdancing].rect.Y = this.Height / 23 + 16 -(int) (xer * xer * a + xer * b + c);
-                dancingoverhere -= inta;
-                xer += sens;
+                carte[nowdancing].rect.Y = this.Height / 23 + 16 -(int) (t * t * a + t * b + c);
+                dancingoverhere -= stepx;
+                t += sens;
                 // Drawn straight onto the form's Graphics and never invalidated, so every frame
                 // stays on screen and leaves the trail of the victory animation.
-                gr.DrawImage(s, carte[nowdancing].rect, nowdancing % 13 * 73 + 2, 98 * (nowdancing / 13) + 2, 71, 97, GraphicsUnit.Pixel);
+                gr.DrawImage(faces, carte[nowdancing].rect, nowdancing % 13 * 73 + 2, 98 * (nowdancing / 13) + 2, 71, 97, GraphicsUnit.Pixel);
                 // Bouncing reverses the step direction along the parabola. The double step moves
                 // the card back past the frame that crossed the edge, so the next frame starts
                 // inside the bounds.
                 if (carte[nowdancing].rect.Y + 5 * carte[nowdancing].rect.Height / 4 > this.Height - (this.Height / 23 + 16))
                 {
                     sens *= -1;
-                    xer += sens; xer += sens;
+                    t += sens; t += sens;
                 }
                 else
 
                     if (carte[nowdancing].rect.Y < 0)
                 {
                     sens *= -1;
-                    xer += sens; xer += sens;
+                    t += sens; t += sens;
                 }
             }
         }
