@@ -66,22 +66,14 @@ namespace Solitare
                 timp = 1;
                 isfirstgamemove = true;
                 isdoubleclick = false;
-                Stream stream =  Resources.shuffling_cards_4;
-                shufflesound = new SoundPlayer(stream);
-                stream = Resources.cardPlace4;
-                goodcardsounddownanduptoup = new SoundPlayer(stream);
-                stream = Resources.cardSlide2;
-                intoarcecarte = new SoundPlayer(stream);
-                stream = Resources.cardOpenPackage1;
-                intoarcepacket = new SoundPlayer(stream);
-                stream = Resources.ani_music__happy_ringtone;
-                upyougo = new SoundPlayer(stream);
-                stream = Resources.cardOpenPackage2;
-                showcard = new SoundPlayer(stream);
-                stream = Resources.lau7__friction_1_single;
-                undosound = new SoundPlayer(stream);
-                stream = Resources.luckylittleraven__gameloop;
-                victory = new SoundPlayer(stream);
+                shufflesound = new SoundPlayer(Resources.shuffling_cards_4);
+                goodcardsounddownanduptoup = new SoundPlayer(Resources.cardPlace4);
+                intoarcecarte = new SoundPlayer(Resources.cardSlide2);
+                intoarcepacket = new SoundPlayer(Resources.cardOpenPackage1);
+                upyougo = new SoundPlayer(Resources.ani_music__happy_ringtone);
+                showcard = new SoundPlayer(Resources.cardOpenPackage2);
+                undosound = new SoundPlayer(Resources.lau7__friction_1_single);
+                victory = new SoundPlayer(Resources.luckylittleraven__gameloop);
                 newgame();
                 gr = CreateGraphics();
                 // The animation tick gets faster as the window grows taller: at a height of 400
@@ -446,8 +438,7 @@ namespace Solitare
                         intoarcepacket.Play();
                         if ((numberofshufles < op.gamenumberofdecks & op.typeofgame == 1) || op.typeofgame == 0)
                         {
-                            int oldopenpack=0;
-                            oldopenpack = openpack;
+                            int oldopenpack = openpack;
                             // Each match moves the current top waste card onto the stock and
                             // lowers openpack. Restarting at i = -1 then finds the new top card,
                             // so the waste is turned over in order.
@@ -884,21 +875,20 @@ namespace Solitare
             if (Settings.Default.Scor != null)
             {
                 string line;
-                StringReader file = new StringReader(Settings.Default.Scor);
-                try
+                using (StringReader file = new StringReader(Settings.Default.Scor))
                 {
                     while ((line = file.ReadLine()) != null)
                     {
                         int i = 0;
                         int nr = 0;
-                        if (i < line.Count())
+                        if (i < line.Length)
                         {
                             // A line reads as a leading integer, one separator, then the name.
                             // This loop reads the digits; a line made only of digits would run
                             // past its end.
                             while (line[i] == '1' || line[i] == '2' || line[i] == '3' || line[i] == '4' || line[i] == '5' || line[i] == '6' || line[i] == '7' || line[i] == '8' || line[i] == '9' || line[i] == '0')
                             {
-                                nr = nr * 10 + Convert.ToInt32(line[i] - '0');
+                                nr = nr * 10 + (line[i] - '0');
                                 i += 1;
                             }
                             i++;
@@ -908,11 +898,6 @@ namespace Solitare
                         }
                     }
 
-                }
-                finally
-                {
-                    if (file != null)
-                        file.Dispose();
                 }
             }
             // The names are sorted together with the times, ascending, so the lowest time comes
@@ -1005,10 +990,7 @@ namespace Solitare
                                             }
                                         }
                                     }
-                                    // Both halves of the condition test the same thing. The result
-                                    // is the usual rule: repaint only while the victory animation
-                                    // is off.
-                                    if (winingdraw.Enabled == false && winingdraw.Enabled==false)
+                                    if (winingdraw.Enabled == false)
                                         Invalidate();
                                 }
                             }
@@ -1189,7 +1171,6 @@ namespace Solitare
                     carte[i].type = starttype[i];
                     carte[i].isshown = startisshown[i];
                 }
-                EventArgs ea = new EventArgs();
                 // Rectangles are rebuilt from the restored type and location by running the resize
                 // layout. The undo rectangle values set above are replaced.
                 Form1_SizeChanged(this, e);
@@ -1276,7 +1257,7 @@ namespace Solitare
                 carte[nowdancing].rect.X = (int)dancingoverhere;
                 // The parabola gives the height above the foundation row, and the screen Y grows
                 // downward, so it is subtracted from that row's top.
-                carte[nowdancing].rect.Y = this.Height / 23 + 16 -(int) (t * t * a + t * b + c);
+                carte[nowdancing].rect.Y = this.Height / 23 + 16 - (t * t * a + t * b + c);
                 dancingoverhere -= stepx;
                 t += sens;
                 // Drawn straight onto the form's Graphics and never invalidated, so every frame
