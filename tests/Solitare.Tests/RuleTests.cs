@@ -4,7 +4,7 @@ using static Solitare.Tests.Table;
 
 namespace Solitare.Tests
 {
-    // The rules that the jobs rest on.
+    // The rules that the moves of the game rest on.
     public class RuleTests
     {
         [Fact]

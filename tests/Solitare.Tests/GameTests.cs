@@ -7,8 +7,8 @@ using static Solitare.Tests.Table;
 
 namespace Solitare.Tests
 {
-    // One test a job of the game, in the order of shared/NOTES.md.
-    public class JobTests
+    // One test for each thing a player does, from the start of the program to Game > Exit.
+    public class GameTests
     {
         static readonly int QueenOfHearts = Index(card.Hearth, 12), KingOfSpades = Index(card.Spades, 13);
 
