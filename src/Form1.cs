@@ -646,20 +646,17 @@ namespace Solitare
                             int poate = 0;
                             if (candrop == true)
                             {
-                                // The loop variable x hides the field this.x inside this block.
-                                // The foundation X positions use this.x, the width saved at the
-                                // start of the handler.
-                                for (int x = 0; x < 4 && poate == 0; x++)
+                                for (int top = 0; top < 4 && poate == 0; top++)
                                 {
                                     if (carte[i].rect.Y < 4 * y / 23 + 16 && carte[i].rect.Y + 7 * Height / 4 / 23 * 5 / 2 > y / 23 + 16)
-                                        if ((carte[i].rect.X + 2 * Width / 23 > (10 + x * 3) * this.x / 23 && carte[i].rect.X + 2 * Width / 23 < (10 + x * 3) * this.x / 23 + 2 * Width / 23) || (carte[i].rect.X > (10 + x * 3) * this.x / 23 && carte[i].rect.X < (10 + x * 3) * this.x / 23 + 2 * Width / 23))
+                                        if ((carte[i].rect.X + 2 * Width / 23 > (10 + top * 3) * x / 23 && carte[i].rect.X + 2 * Width / 23 < (10 + top * 3) * x / 23 + 2 * Width / 23) || (carte[i].rect.X > (10 + top * 3) * x / 23 && carte[i].rect.X < (10 + top * 3) * x / 23 + 2 * Width / 23))
                                         {
                                             // Any foundation accepts an ace when it is empty. A
                                             // filled foundation accepts only the next value of its
                                             // own suit, and only for a single card.
-                                            if (carte[i].value == topv[x] + 1 && cangotop == true)
+                                            if (carte[i].value == topv[top] + 1 && cangotop == true)
                                             {
-                                                if (topv[x] == 0)
+                                                if (topv[top] == 0)
                                                 {
                                                     if(op.playsounds==true)
                                                     upyougo.Play();
@@ -675,15 +672,15 @@ namespace Solitare
                                                     }
                                                     if (carte[i].type == 2)
                                                         openpack--;
-                                                    topv[x]++;
-                                                    topcol[x] = carte[i].color;
+                                                    topv[top]++;
+                                                    topcol[top] = carte[i].color;
                                                     carte[i].type = 3;
-                                                    carte[i].location = x;
+                                                    carte[i].location = top;
                                                     poate = 1;
-                                                    carte[i].rect = new Rectangle((10 + x * 3) * this.x / 23, y / 23 + 16, this.x / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
+                                                    carte[i].rect = new Rectangle((10 + top * 3) * x / 23, y / 23 + 16, x / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
                                                 }
                                                 else
-                                                   if (carte[i].color == topcol[x])
+                                                   if (carte[i].color == topcol[top])
                                                 {
                                                     if(op.playsounds==true)
                                                     upyougo.Play();
@@ -697,12 +694,12 @@ namespace Solitare
                                                         }
                                                         if (carte[i].type == 2)
                                                             openpack--;
-                                                        topv[x]++;
-                                                        topcol[x] = carte[i].color;
+                                                        topv[top]++;
+                                                        topcol[top] = carte[i].color;
                                                         carte[i].type = 3;
-                                                        carte[i].location = x;
+                                                        carte[i].location = top;
                                                         poate = 1;
-                                                        carte[i].rect = new Rectangle((10 + x * 3) * this.x / 23, y / 23 + 16, this.x / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
+                                                        carte[i].rect = new Rectangle((10 + top * 3) * x / 23, y / 23 + 16, x / 23 * 5 / 2, 7 * Height / 4 / 23 * 5 / 2 * 7 / 8);
                                                 }
                                             }
                                         }
